@@ -1,0 +1,55 @@
+using System.Collections.Generic;
+using UnityEngine;
+using System;
+
+[CreateAssetMenu(fileName = "StudentInfo", menuName = "ScriptableObjects/StudentInfo", order = 1)]
+public class StudentInfo : ScriptableObject
+{
+    List<string> names;
+    List<string> reviews;
+
+    /// <summary>
+    /// The name list is rebuilt each time the asset is enabled; reviews starts empty.
+    /// </summary>
+    void OnEnable() {
+        names = new List<string>();
+        names.Add("Iwaizumi");
+        names.Add("Garou");
+        names.Add("Kevin");
+        names.Add("Veronica");
+        names.Add("Joe");
+        names.Add("Britney");
+        names.Add("Mike");
+        names.Add("Peter");
+        names.Add("Jessie");
+        names.Add("James");
+        names.Add("Jacklyn");
+        names.Add("Roselyn");
+        names.Add("Jack");
+        names.Add("Zack");
+        names.Add("Morgan");
+        names.Add("April");
+        
+        reviews = new List<string>();
+    }
+
+    /// <summary>
+    /// A fresh Random per call is seeded from the clock, so calls close together can return the
+    /// same name. Throws if names is empty.
+    /// </summary>
+    public string GetRandomName() {
+        System.Random rand = new System.Random();
+        int index = rand.Next(names.Count);
+        return names[index];
+    }
+
+    /// <summary>
+    /// Only the name is checked; score does not change the result.
+    /// </summary>
+    public string GetReview(int score, string name = "") {
+        if (name == "Garou") {
+            return "I will become a monster";
+        }
+        return "bad";
+    }
+}
