@@ -42,8 +42,7 @@ public class Review : ScriptableObject
     }
 
     /// <summary>
-    /// Reads the Rating already stored, so it reflects the previous CalculateRating call, not the
-    /// current Score.
+    /// Reads the Rating already stored, so CalculateRating must run first for the current Score.
     /// </summary>
     public string GenerateReview() {
         if (StudentName == "Garou") {

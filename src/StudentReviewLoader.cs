@@ -29,10 +29,8 @@ public class StudentReviewLoader : MonoBehaviour
         reviewInfo.Score = score;
         
         reviewName.text = "Name: " + studentName;
-        // GenerateReview runs before CalculateRating, so the text is chosen from the rating held
-        // before this score.
-        reviewText.text = reviewInfo.GenerateReview();
         double rating = reviewInfo.CalculateRating();
+        reviewText.text = reviewInfo.GenerateReview();
         // Truncates to two decimals, e.g. 3.789 shows as 3.78.
         ratingText.text = (Math.Truncate(100*rating)/100).ToString();
     }

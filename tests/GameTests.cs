@@ -35,4 +35,14 @@ public class GameTests
         Assert.Single(lines, line => line.StartsWith("Number of students"));
         Assert.False(Application.isPlaying);
     }
+
+    [Fact]
+    public void LowScoreReviewNeverTakesTheHighRatingText() {
+        string[] lines = Play("10\n" + string.Concat(Enumerable.Repeat("10\n1\n", 5)) + new string('\n', 10));
+        string[] texts = lines.Where((line, i) => i + 1 < lines.Length && lines[i + 1].StartsWith("Rating: ")).ToArray();
+        Assert.Equal(10, texts.Length);
+        for (int i = 1; i < texts.Length; i += 2) {
+            Assert.DoesNotContain("very fair", texts[i]);
+        }
+    }
 }
