@@ -28,9 +28,9 @@ public class GameManager : MonoBehaviour
         tests = new List<TestLoader>();
         reviews = new List<StudentReviewLoader>();
 
+        System.Random rand = new System.Random();
         for (int i = 0; i < numStudents; i++) {
             TestLoader test = Instantiate(testPrefab) as TestLoader;
-            System.Random rand = new System.Random();
             // Throws in rand.Next's caller if no Test assets are under Resources/Tests, since the
             // index would be invalid.
             Test[] allTests = Resources.LoadAll<Test>("Tests");

@@ -8,24 +8,22 @@ public class Review : ScriptableObject
     public string ReviewText{get; set;}
     public double Rating {get; set;}
     public double Score {get; set;}
+    static System.Random rand = new System.Random();
 
     /// <summary>
     /// Rating depends on Score, so Score must be set first. Bands: 10 gives exactly 5, 9 to under
-    /// 10 gives 4 to 5, 8 gives 3 to 7.5, 7 gives 2.75 to 6.75, 5 gives 2 to 5, below 5 gives 0 to
+    /// 10 gives 4 to 5, 8 gives 3 to 4.5, 7 gives 2.75 to 4, 5 gives 2 to 5, below 5 gives 0 to
     /// 1.5.
     /// </summary>
     public double CalculateRating() {
-        System.Random rand = new System.Random();
-
-
         if (Score == 10) {
             Rating = 5;
         } else if (Score >= 9) {
             Rating = 4 + rand.NextDouble();
         } else if (Score >= 8) {
-            Rating = rand.NextDouble() * 4.5 + 3;
+            Rating = rand.NextDouble() * 1.5 + 3;
         } else if (Score >= 7) {
-            Rating = rand.NextDouble() * 4 + 2.75;
+            Rating = rand.NextDouble() * 1.25 + 2.75;
         } else if (Score >= 5) {
             Rating = rand.NextDouble() * 3 + 2;
         } else {
@@ -50,7 +48,6 @@ public class Review : ScriptableObject
         } else if (StudentName == "Iwaizumi") {
             return "I am truly glad I learned the art of the receive.";
         }
-        System.Random rand = new System.Random();
 
         // About one call in ten zeroes Rating and returns the no-comment text, whatever the rating
         // was.

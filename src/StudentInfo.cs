@@ -7,6 +7,7 @@ public class StudentInfo : ScriptableObject
 {
     List<string> names;
     List<string> reviews;
+    static System.Random rand = new System.Random();
 
     /// <summary>
     /// The name list is rebuilt each time the asset is enabled; reviews starts empty.
@@ -34,11 +35,10 @@ public class StudentInfo : ScriptableObject
     }
 
     /// <summary>
-    /// A fresh Random per call is seeded from the clock, so calls close together can return the
-    /// same name. Throws if names is empty.
+    /// One Random is shared by all calls, so calls close together still get different draws.
+    /// Throws if names is empty.
     /// </summary>
     public string GetRandomName() {
-        System.Random rand = new System.Random();
         int index = rand.Next(names.Count);
         return names[index];
     }

@@ -32,7 +32,7 @@ public class StudentReviewLoader : MonoBehaviour
         double rating = reviewInfo.CalculateRating();
         reviewText.text = reviewInfo.GenerateReview();
         // Truncates to two decimals, e.g. 3.789 shows as 3.78.
-        ratingText.text = (Math.Truncate(100*rating)/100).ToString();
+        ratingText.text = (Math.Truncate(100*reviewInfo.Rating)/100).ToString();
     }
 
     void NextReview() {

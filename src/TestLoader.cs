@@ -29,7 +29,7 @@ public class TestLoader : MonoBehaviour
         this.submitted = false;
         string name = studentNames.GetRandomName();
         this.testName.text = "Name: " + name; 
-        this.testInfo.name = name;
+        this.testInfo.studentName = name;
         this.studentName = name;
 
         submitButton.onClick.AddListener(SaveScore);
@@ -54,9 +54,8 @@ public class TestLoader : MonoBehaviour
             this.submitted = false;
             return;
         }
-        // Non-numeric text throws here rather than being rejected.
-        double result = double.Parse(scoreField.text); 
-        if (result < 0 || result > 10) {
+        double result;
+        if (!double.TryParse(scoreField.text, out result) || result < 0 || result > 10) {
             this.submitted = false;
             return;
         }

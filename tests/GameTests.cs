@@ -24,7 +24,8 @@ public class GameTests
         Assert.Equal(6, names.Length);
         Assert.Equal(new[] { names[0], names[0], names[0], names[3] }, names.Take(4));
         Assert.Equal(new[] { names[0], names[3] }, names.Skip(4));
-        Assert.Equal("Rating: 5", lines.Last(line => line.StartsWith("Rating: ")));
+        int last = Array.FindLastIndex(lines, line => line.StartsWith("Rating: "));
+        Assert.Equal(lines[last - 1].Contains("no comment") ? "Rating: 0" : "Rating: 5", lines[last]);
         Assert.Equal(2, lines.Count(line => line.StartsWith("Number of students")));
         Assert.False(Application.isPlaying);
     }
@@ -37,12 +38,13 @@ public class GameTests
     }
 
     [Fact]
-    public void LowScoreReviewNeverTakesTheHighRatingText() {
-        string[] lines = Play("10\n" + string.Concat(Enumerable.Repeat("10\n1\n", 5)) + new string('\n', 10));
-        string[] texts = lines.Where((line, i) => i + 1 < lines.Length && lines[i + 1].StartsWith("Rating: ")).ToArray();
-        Assert.Equal(10, texts.Length);
+    public void ReviewTextMatchesTheRatingShown() {
+        string[] lines = Play("60\n" + string.Concat(Enumerable.Repeat("10\n1\n", 30)) + new string('\n', 60));
+        int[] texts = Enumerable.Range(0, lines.Length - 1).Where(i => lines[i + 1].StartsWith("Rating: ")).ToArray();
+        Assert.Equal(60, texts.Length);
         for (int i = 1; i < texts.Length; i += 2) {
-            Assert.DoesNotContain("very fair", texts[i]);
+            Assert.DoesNotContain("very fair", lines[texts[i]]);
         }
+        Assert.All(texts.Where(i => lines[i].Contains("no comment")), i => Assert.Equal("Rating: 0", lines[i + 1]));
     }
 }

@@ -14,6 +14,12 @@ public class ReviewTests
         for (int i = 0; i < 50; i++) {
             Assert.InRange(review.CalculateRating(), 0, 2.5);
         }
+        foreach (double score in new[] { 8.0, 7.0 }) {
+            review.Score = score;
+            for (int i = 0; i < 50; i++) {
+                Assert.InRange(review.CalculateRating(), 2.75, 5);
+            }
+        }
     }
 
     [Fact]
