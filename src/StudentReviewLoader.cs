@@ -29,7 +29,7 @@ public class StudentReviewLoader : MonoBehaviour
         reviewInfo.Score = score;
         
         reviewName.text = "Name: " + studentName;
-        double rating = reviewInfo.CalculateRating();
+        reviewInfo.CalculateRating();
         reviewText.text = reviewInfo.GenerateReview();
         // Truncates to two decimals, e.g. 3.789 shows as 3.78.
         ratingText.text = (Math.Truncate(100*reviewInfo.Rating)/100).ToString();
