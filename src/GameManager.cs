@@ -73,7 +73,7 @@ public class GameManager : MonoBehaviour
 
         // Created after submission so the review sees the entered score.
         StudentReviewLoader review = Instantiate(reviewPrefab) as StudentReviewLoader;
-        review.Initiallize(test.studentName, test.testScore);
+        review.Initialize(test.studentName, test.testScore);
         review.review.SetActive(false);
 
         reviews.Add(review);

@@ -24,7 +24,7 @@ public class StudentReviewLoader : MonoBehaviour
         this.viewed = false;
         nextButton.onClick.AddListener(NextReview);
     }
-    public void Initiallize(string studentName, double score) {
+    public void Initialize(string studentName, double score) {
         reviewInfo.StudentName = studentName;
         reviewInfo.Score = score;
         
