@@ -30,7 +30,7 @@ public class GameManager : MonoBehaviour
 
         System.Random rand = new System.Random();
         for (int i = 0; i < numStudents; i++) {
-            TestLoader test = Instantiate(testPrefab) as TestLoader;
+            TestLoader test = Instantiate(testPrefab);
             // Throws in rand.Next's caller if no Test assets are under Resources/Tests, since the
             // index would be invalid.
             Test[] allTests = Resources.LoadAll<Test>("Tests");
@@ -72,7 +72,7 @@ public class GameManager : MonoBehaviour
         }
 
         // Created after submission so the review sees the entered score.
-        StudentReviewLoader review = Instantiate(reviewPrefab) as StudentReviewLoader;
+        StudentReviewLoader review = Instantiate(reviewPrefab);
         review.Initialize(test.studentName, test.testScore);
         review.review.SetActive(false);
 
